@@ -1,0 +1,9 @@
+namespace GALREVAN.BaseService.Business.Enums
+{
+    /// <summary>
+    /// Trạng thái của danh mục
+    /// </summary>
+    public enum StatusEnums
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace GALREVAN.BaseService.Entities
+{
+    public class Email
+    {
+    }
+}
