@@ -95,7 +95,6 @@ namespace GALREVAN.BaseService.Apis
 
             app.UseCors(CorsPolicyName);
             app.UseRouting();
-            app.UseAuthorization();
             app.Use(async (context, next) =>
             {
                 var request = context.Request;
@@ -118,6 +117,7 @@ namespace GALREVAN.BaseService.Apis
 
                 await next();
             });
+            app.UseAuthorization();
 
             app.UseEndpoints(endpoints =>
             {

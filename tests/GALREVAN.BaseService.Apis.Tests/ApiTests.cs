@@ -2,12 +2,18 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Security.Claims;
+using System.Text.Encodings.Web;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Options;
 using Xunit;
 
 namespace GALREVAN.BaseService.Apis.Tests
@@ -17,7 +23,19 @@ namespace GALREVAN.BaseService.Apis.Tests
     public class ProbeController : ControllerBase
     {
         [HttpGet]
+        [Authorize(AuthenticationSchemes = "Bearer")]
         public string Get() => Request.Headers.Authorization.ToString();
+    }
+
+    public class BearerHandler : AuthenticationHandler<AuthenticationSchemeOptions>
+    {
+        public BearerHandler(IOptionsMonitor<AuthenticationSchemeOptions> options, ILoggerFactory logger, UrlEncoder encoder)
+            : base(options, logger, encoder) { }
+
+        protected override Task<AuthenticateResult> HandleAuthenticateAsync() =>
+            Task.FromResult(Request.Headers.Authorization.ToString().StartsWith("Bearer ")
+                ? AuthenticateResult.Success(new AuthenticationTicket(new ClaimsPrincipal(new ClaimsIdentity(Scheme.Name)), Scheme.Name))
+                : AuthenticateResult.NoResult());
     }
 
     public class ApiFactory : WebApplicationFactory<Program>
@@ -27,6 +45,7 @@ namespace GALREVAN.BaseService.Apis.Tests
             builder.ConfigureTestServices(services =>
             {
                 services.AddControllers().AddApplicationPart(typeof(ProbeController).Assembly);
+                services.AddAuthentication().AddScheme<AuthenticationSchemeOptions, BearerHandler>("Bearer", null);
                 services.AddFakeLogging();
             });
         }
